@@ -18,6 +18,7 @@ public partial class AccountingApplication_PayForWithDrawApplication : System.We
     QuasaLia.WADAL.Users.UserTransaction dalUserTrans = new QuasaLia.WADAL.Users.UserTransaction();
     Administrators adminDAL = new Administrators();
     QuasaLia.WADAL.Management.OperationalTransaction otDAL = new QuasaLia.WADAL.Management.OperationalTransaction();
+    QuasaLia.WADAL.Users.Message msgDAL = new QuasaLia.WADAL.Users.Message();
     protected void Page_Load(object sender, EventArgs e)
     {
         
@@ -52,7 +53,6 @@ public partial class AccountingApplication_PayForWithDrawApplication : System.We
                         model.TransactionStatus = UserTransactionStatus.Completed.ToString();
                         dalUserTrans.Update(model);
                         
-                        // This message is filled in but not stored by the code shown here.
                         QuasaLia.WAModel.Users.Message msg = new QuasaLia.WAModel.Users.Message();
                         msg.Content = "您的提款申请 " + model.TransactionID + ", 已经被批准！";
                         msg.CreatedBy = HttpContext.Current.User.Identity.Name;
@@ -61,6 +61,7 @@ public partial class AccountingApplication_PayForWithDrawApplication : System.We
                         msg.MsgCategory = MessageCategory.notify.ToString();
                         msg.Status = MessageStatus.New.ToString();
                         msg.To = model.UserID;
+                        msgDAL.Add(msg);
 
                         QuasaLia.WAModel.Management.OperationalTransaction ot = new QuasaLia.WAModel.Management.OperationalTransaction();
                         ot.CreatedBy = HttpContext.Current.User.Identity.Name;

@@ -1,4 +1,3 @@
--- The site's role, database and tables.
 DROP DATABASE IF EXISTS quasalia;
 DROP ROLE IF EXISTS quasalia;
 CREATE ROLE quasalia LOGIN PASSWORD 'quasalia';

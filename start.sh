@@ -1,5 +1,4 @@
 #!/usr/bin/env bash
-# Builds the library into src/Bin and serves the site on http://127.0.0.1:8080/ until stopped.
 cd "$(dirname "$0")"
 dotnet build QuasaLia -v q || exit 1
 fastcgi-mono-server4 /applications=/:src /socket=tcp:127.0.0.1:9000 &

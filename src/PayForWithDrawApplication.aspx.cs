@@ -76,13 +76,13 @@ public partial class AccountingApplication_PayForWithDrawApplication : System.We
                 }
                 // Redirect sits outside the scope, so it runs only after the transaction has been
                 // committed or skipped.
-                Response.Redirect("AccountingApplicationList.aspx");
+                Response.Redirect("AccountingApplicationList.aspx", false);
             }
         }
         catch (Exception ex)
         {
-            // Any failure is only logged; the page stays put and the user sees no error.
             Logger.WriteErrorLog(ex);
+            throw;
         }
     }
 

@@ -32,11 +32,11 @@ namespace QuasaLia.WADAL.Users
         }
 
         /// <summary>
-        /// 更新交易记录的状态
+        /// 更新交易记录的状态，已是该状态时抛出异常
         /// </summary>
         public void Update(QuasaLia.WAModel.Users.UserTransaction model)
         {
-            DbHelper.CreateConnection().Execute("update UserTransaction set TransactionStatus = @TransactionStatus where TransactionID = @TransactionID", model);
+            DbHelper.CreateConnection().QuerySingle<int>("update UserTransaction set TransactionStatus = @TransactionStatus where TransactionID = @TransactionID and TransactionStatus <> @TransactionStatus returning 1", model);
         }
     }
 
